@@ -13,7 +13,7 @@ namespace Primzahlen {
 		DispatcherTimer timer = new DispatcherTimer();
 		Thread arbeitsthread;
 		List<uint> primzahlen = new List<uint>();
-		object dummy = new object();
+		object primzahlenSperre = new object();
 
 		public MainWindow() {
 			InitializeComponent();
@@ -34,7 +34,7 @@ namespace Primzahlen {
 				for (uint i = 2; i <= uint.MaxValue /* <--- realistisch?? :-D */; i++) {
 					Thread.Sleep(100);
 					if (primzahlen.All(p => i % p != 0)) // is 'i' prime?
-						lock (dummy) { // 'primzahlen' is, of course, not thread safe... the GUI might access it at any time. 
+						lock (primzahlenSperre) { // 'primzahlen' is, of course, not thread safe... the GUI might access it at any time. 
 							primzahlen.Add(i);
 						}
 					}
@@ -51,7 +51,7 @@ namespace Primzahlen {
 			poly.Points.Add(new Point(0, this.zeichenfläche.ActualHeight));
 			// 'primzahlen' might be changed while drawing. 'lock' to stop this.
 			// https://msdn.microsoft.com/en-us/library/c5kehkcz(v=vs.110).aspx
-			lock (dummy) {   
+			lock (primzahlenSperre) {   
 				for (int i = 0; i < primzahlen.Count; i++) {
 					var prime = primzahlen[i];
 					double x = (this.zeichenfläche.ActualWidth / primzahlen.Last()) * prime;
