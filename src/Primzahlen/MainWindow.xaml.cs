@@ -55,8 +55,8 @@ namespace Primzahlen {
 				for (int i = 0; i < primzahlen.Count; i++) {
 					var prime = primzahlen[i];
 					double x = (this.zeichenfläche.ActualWidth / primzahlen.Last()) * prime;
-					double y1 = (this.zeichenfläche.ActualHeight) * (1-(((double)i) / ((double)primzahlen.Count))); // buttom left of the square
-					double y2 = this.zeichenfläche.ActualHeight * (1-(((double)i + 1) / ((double)primzahlen.Count))); // upper left 
+					double y1 = (this.zeichenfläche.ActualHeight) * (1-((double)i / primzahlen.Count)); // buttom left of the square
+					double y2 = this.zeichenfläche.ActualHeight * (1-(((double)i + 1) / primzahlen.Count)); // upper left 
 
 					poly.Points.Add(new Point(x, y1));
 					poly.Points.Add(new Point(x, y2));
